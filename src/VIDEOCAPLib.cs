@@ -186,6 +186,22 @@ namespace VIDEOCAPLib {
 
         [DispId(-552), MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.InternalCall, MethodCodeType=MethodCodeType.Runtime)]
         public virtual extern void AboutBox();
+
+        /// <summary>
+        /// The runtime routes these events through _DVideoCapEvents_EventProvider, named by the
+        /// ComEventInterface attribute of _DVideoCapEvents_Event.
+        /// </summary>
+        public virtual extern event _DVideoCapEvents_ClickEventHandler Click;
+        public virtual extern event _DVideoCapEvents_MouseMoveEventHandler MouseMove;
+        public virtual extern event _DVideoCapEvents_DblClickEventHandler DblClick;
+        public virtual extern event _DVideoCapEvents_CapturingEventHandler Capturing;
+        public virtual extern event _DVideoCapEvents_DeviceChangeEventHandler DeviceChange;
+        public virtual extern event _DVideoCapEvents_SampleBufferEventHandler SampleBuffer;
+        public virtual extern event _DVideoCapEvents_KeyDownEventHandler KeyDown;
+        public virtual extern event _DVideoCapEvents_KeyUpEventHandler KeyUp;
+        public virtual extern event _DVideoCapEvents_CustomVideoFormatErrorEventHandler CustomVideoFormatError;
+        public virtual extern event _DVideoCapEvents_FullScreenKeyDownEventHandler FullScreenKeyDown;
+        public virtual extern event _DVideoCapEvents_FullScreenKeyUpEventHandler FullScreenKeyUp;
     }
 
     /// <summary>
